@@ -1,0 +1,7 @@
+namespace MamClient2.ConditionPart.Constants
+{
+    public class WorkspaceNames : Infrastructure.Interface.Constants.WorkspaceNames
+    {
+        public const string ConditionPartLayout = "ConditionPartLayout";
+    }
+}

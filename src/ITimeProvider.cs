@@ -1,0 +1,9 @@
+using System;
+
+namespace MamClient2.ConditionPart
+{
+    interface ITimeProvider
+    {
+        DateTime DateTime { get; }
+    }
+}
