@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
+using Mam.Entity;
+using Mam.EntityTransfer.Search;
+using Mam.EntityTransfer.Search.Operators;
+using MamClient2.ConditionPart.ConditionContainers;
+using MamClient2.Example;
+using MamClient2.Infrastructure.Interface;
+using Microsoft.Practices.CompositeUI;
+using Xunit;
+
+namespace MamClient2.ConditionPart.Tests
+{
+    public class ContainerTests
+    {
+        private static ComboBoxEdit PinyinCombo(int index)
+        {
+            ComboBoxEdit combo = new ComboBoxEdit();
+            combo.Properties.Items.AddRange(new object[] { "Chinese", "Pinyin", "Accented pinyin" });
+            combo.SelectedIndex = index;
+            return combo;
+        }
+
+        private static LayoutViewPresenter Presenter(IPatternLocator locator = null)
+        {
+            WorkItem root = Program.CreateRootWorkItem(new Form());
+            if (locator != null)
+                root.Services.Add(locator);
+            return root.AddNew<LayoutViewPresenter>();
+        }
+
+        [Theory]
+        [InlineData(0, "Chinese", typeof(CompareOperatorInclude))]
+        [InlineData(1, "Pinyin", typeof(CompareOperatorIncludeFullTextPinyin))]
+        [InlineData(2, "AccentPinyin", typeof(CompareOperatorIncludeFullTextAccentPinyin))]
+        public void FullTextRoundTripKeepsEachWordAndTheMatch(int match, string column, Type op)
+        {
+            SearchConditionGroup group = new SearchConditionGroup();
+            ((ISearchConditionContainer)new FullTextConditionContainer(new MRUEdit { Text = " jue \u3000sai " }, PinyinCombo(match), new string[0])).FillIn(group);
+            EntitySearchCondition cond = group.SubConditions.Single().List.Single();
+            Assert.False(cond.IsAnd);
+            Assert.All(cond.Items, list => Assert.Equal(column, list.Items.Single().Name));
+            Assert.All(cond.Items, list => Assert.IsType(op, list.Items.Single().Op));
+
+            MRUEdit text = new MRUEdit();
+            ComboBoxEdit combo = PinyinCombo(0);
+            ((ISearchConditionContainer)new FullTextConditionContainer(text, combo, new string[0])).BuiltBy(group);
+            Assert.Equal("jue sai", text.Text);
+            Assert.Equal(match, combo.SelectedIndex);
+        }
+
+        [Theory]
+        [InlineData("", 0)]
+        [InlineData("script", 1)]
+        public void AttachmentRoundTripWithAndWithoutName(string name, int subConditions)
+        {
+            SearchConditionGroup group = new SearchConditionGroup();
+            CheckEdit check = new CheckEdit();
+            TextEdit text = new TextEdit();
+            ISearchConditionContainer container = new MatAttachmentConditionContainer(check, text);
+            check.Checked = true;
+            text.Text = name;
+            container.FillIn(group);
+            Assert.Equal(subConditions, group.SubConditions.Count);
+
+            check = new CheckEdit();
+            text = new TextEdit();
+            ((ISearchConditionContainer)new MatAttachmentConditionContainer(check, text)).BuiltBy(group);
+            Assert.True(check.Checked);
+            Assert.Equal(name, text.Text);
+        }
+
+        [Fact]
+        public void OpTypeRoundTripPicksTheChosenOperationOrAny()
+        {
+            ComboBoxEdit combo = new ComboBoxEdit();
+            ISearchConditionContainer container = new OpTypeConditionContainer(combo, null);
+            combo.SelectedIndex = 4;
+            SearchConditionGroup group = new SearchConditionGroup();
+            container.FillIn(group);
+            EntitySearchCondition log = ConditionGroupUtility.PickEntityCondition(group, typeof(LogItem).FullName, "MatId");
+            Assert.Equal(new object[] { 4, 1 }, log.Items.Single().Items.Select(cond => cond.Data));
+
+            ComboBoxEdit restored = new ComboBoxEdit();
+            container = new OpTypeConditionContainer(restored, null);
+            container.BuiltBy(group);
+            Assert.Equal(4, restored.SelectedIndex);
+            container.BuiltBy(new SearchConditionGroup());
+            Assert.Equal(0, restored.SelectedIndex);
+        }
+
+        [Fact]
+        public void MatStateRoundTripAndNoConditionWhenDisabled()
+        {
+            ComboBoxEdit combo = new ComboBoxEdit();
+            ISearchConditionContainer container = new MatStateConditionContiner(true, new LabelControl(), combo);
+            Assert.Equal(new[] { "(All)", "Online", "Nearline", "Offline" }, combo.Items.Cast<object>().Select(item => item.ToString()));
+            combo.SelectedIndex = 3;
+            SearchConditionGroup group = new SearchConditionGroup();
+            container.FillIn(group);
+            Assert.Equal((int)MaterialState.Offline, group.PrimaryCondition.Items.Single().Items.Single().Data);
+
+            ComboBoxEdit disabled = new ComboBoxEdit();
+            container = new MatStateConditionContiner(false, new LabelControl(), disabled);
+            container.BuiltBy(group);
+            Assert.Equal(3, disabled.SelectedIndex);
+            SearchConditionGroup empty = new SearchConditionGroup();
+            container.FillIn(empty);
+            Assert.True(empty.PrimaryCondition.IsEmpty);
+        }
+
+        [Fact]
+        public void PickOrAddFindsTheEntityConditionOrAddsOne()
+        {
+            SearchConditionGroup group = new SearchConditionGroup();
+            Assert.Null(ConditionGroupUtility.PickEntityCondition(group, "Log", "MatId"));
+            EntitySearchCondition added = ConditionGroupUtility.PickOrAddEntityCondition(group, "Log", "MatId");
+            Assert.Equal("Log", added.EntityName);
+            Assert.Same(added, ConditionGroupUtility.PickOrAddEntityCondition(group, "Log", "MatId"));
+            Assert.NotSame(added, ConditionGroupUtility.PickOrAddEntityCondition(group, "Log", "ParentMatId"));
+            Assert.Equal(2, group.SubConditions.Count);
+        }
+
+        [Fact]
+        public void MaterialPanelOffersAllEntriesStatesAndPatternNames()
+        {
+            Panel panel = new Panel();
+            new MatPanelConditionContiner(Presenter(), panel);
+            Assert.Equal(new[] { "(All)", "Online", "Nearline", "Offline" }, Shell.Items(panel, "State"));
+            Assert.Equal(new[] { "(All)", "News", "Sports" }, Shell.Items(panel, "PatternId"));
+
+            Panel stale = new Panel();
+            new MatPanelConditionContiner(Presenter(new StaleLocator()), stale);
+            Assert.Equal(new[] { "(All)", "(Unknown pattern)" }, Shell.Items(stale, "PatternId"));
+        }
+
+        [Fact]
+        public void MaterialPanelRefusesANonNumber()
+        {
+            Panel panel = new Panel();
+            ISearchConditionContainer container = new MatPanelConditionContiner(Presenter(), panel);
+            Shell.Field(panel, "AttachmentCount").Text = "two";
+            Assert.False(container.IsConditionValid(out string msg));
+            Assert.Contains("AttachmentCount", msg);
+
+            Shell.Field(panel, "AttachmentCount").Text = "2";
+            Assert.True(container.IsConditionValid(out msg));
+            SearchConditionGroup group = new SearchConditionGroup();
+            container.FillIn(group);
+            Assert.Equal(2, group.PrimaryCondition.Items.Single().Items.Single().Data);
+        }
+
+        [Fact]
+        public void ChoosingAPatternAddsATabPerLevelEntityWhoseConditionsJoinTheGroup()
+        {
+            ComboBoxEdit combo = new ComboBoxEdit();
+            combo.Properties.Items.AddRange(new object[] { "(All)", "News", "Sports" });
+            XtraTabControl tabs = new XtraTabControl();
+            tabs.TabPages.Add(new XtraTabPage());
+            ISearchConditionContainer container = new PatternConditionContainer(Presenter(), combo, tabs);
+            combo.SelectedIndex = 2;
+            Assert.Equal(3, tabs.TabPages.Count);
+
+            Shell.Field(tabs.TabPages[1], "Content").Text = "foot";
+            SearchConditionGroup group = new SearchConditionGroup();
+            container.FillIn(group);
+            Assert.Equal(new[] { typeof(VSNetCatalog).FullName, typeof(MamFullTextItem).FullName }, group.SubConditions.Select(list => list.List[0].EntityName));
+            Assert.Equal("foot", group.SubConditions[0].List[0].Items.Single().Items.Single().Data);
+
+            combo.SelectedIndex = 0;
+            Assert.Equal(1, tabs.TabPages.Count);
+        }
+
+        private class StaleLocator : IPatternLocator
+        {
+            public IEnumerable<MamPattern> Patterns => new[] { new MamPattern { Id = 7, Name = "Gone" } };
+
+            public MamPattern GetPattern(int id) => null;
+        }
+    }
+}
