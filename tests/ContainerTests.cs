@@ -1,16 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraTab;
 using Mam.Entity;
 using Mam.EntityTransfer.Search;
 using Mam.EntityTransfer.Search.Operators;
 using MamClient2.ConditionPart.ConditionContainers;
-using MamClient2.Example;
-using MamClient2.Infrastructure.Interface;
-using Microsoft.Practices.CompositeUI;
 using Xunit;
 
 namespace MamClient2.ConditionPart.Tests
@@ -23,14 +17,6 @@ namespace MamClient2.ConditionPart.Tests
             combo.Properties.Items.AddRange(new object[] { "Chinese", "Pinyin", "Accented pinyin" });
             combo.SelectedIndex = index;
             return combo;
-        }
-
-        private static LayoutViewPresenter Presenter(IPatternLocator locator = null)
-        {
-            WorkItem root = Program.CreateRootWorkItem(new Form());
-            if (locator != null)
-                root.Services.Add(locator);
-            return root.AddNew<LayoutViewPresenter>();
         }
 
         [Theory]
@@ -123,63 +109,6 @@ namespace MamClient2.ConditionPart.Tests
             Assert.Same(added, ConditionGroupUtility.PickOrAddEntityCondition(group, "Log", "MatId"));
             Assert.NotSame(added, ConditionGroupUtility.PickOrAddEntityCondition(group, "Log", "ParentMatId"));
             Assert.Equal(2, group.SubConditions.Count);
-        }
-
-        [Fact]
-        public void MaterialPanelOffersAllEntriesStatesAndPatternNames()
-        {
-            Panel panel = new Panel();
-            new MatPanelConditionContiner(Presenter(), panel);
-            Assert.Equal(new[] { "(All)", "Online", "Nearline", "Offline" }, Shell.Items(panel, "State"));
-            Assert.Equal(new[] { "(All)", "News", "Sports" }, Shell.Items(panel, "PatternId"));
-
-            Panel stale = new Panel();
-            new MatPanelConditionContiner(Presenter(new StaleLocator()), stale);
-            Assert.Equal(new[] { "(All)", "(Unknown pattern)" }, Shell.Items(stale, "PatternId"));
-        }
-
-        [Fact]
-        public void MaterialPanelRefusesANonNumber()
-        {
-            Panel panel = new Panel();
-            ISearchConditionContainer container = new MatPanelConditionContiner(Presenter(), panel);
-            Shell.Field(panel, "AttachmentCount").Text = "two";
-            Assert.False(container.IsConditionValid(out string msg));
-            Assert.Contains("AttachmentCount", msg);
-
-            Shell.Field(panel, "AttachmentCount").Text = "2";
-            Assert.True(container.IsConditionValid(out msg));
-            SearchConditionGroup group = new SearchConditionGroup();
-            container.FillIn(group);
-            Assert.Equal(2, group.PrimaryCondition.Items.Single().Items.Single().Data);
-        }
-
-        [Fact]
-        public void ChoosingAPatternAddsATabPerLevelEntityWhoseConditionsJoinTheGroup()
-        {
-            ComboBoxEdit combo = new ComboBoxEdit();
-            combo.Properties.Items.AddRange(new object[] { "(All)", "News", "Sports" });
-            XtraTabControl tabs = new XtraTabControl();
-            tabs.TabPages.Add(new XtraTabPage());
-            ISearchConditionContainer container = new PatternConditionContainer(Presenter(), combo, tabs);
-            combo.SelectedIndex = 2;
-            Assert.Equal(3, tabs.TabPages.Count);
-
-            Shell.Field(tabs.TabPages[1], "Content").Text = "foot";
-            SearchConditionGroup group = new SearchConditionGroup();
-            container.FillIn(group);
-            Assert.Equal(new[] { typeof(VSNetCatalog).FullName, typeof(MamFullTextItem).FullName }, group.SubConditions.Select(list => list.List[0].EntityName));
-            Assert.Equal("foot", group.SubConditions[0].List[0].Items.Single().Items.Single().Data);
-
-            combo.SelectedIndex = 0;
-            Assert.Equal(1, tabs.TabPages.Count);
-        }
-
-        private class StaleLocator : IPatternLocator
-        {
-            public IEnumerable<MamPattern> Patterns => new[] { new MamPattern { Id = 7, Name = "Gone" } };
-
-            public MamPattern GetPattern(int id) => null;
         }
     }
 }

@@ -1,9 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Mam.Entity;
 using MamClient2.Infrastructure.Interface;
-using MamServer;
 using Xunit;
 
 namespace MamClient2.ConditionPart.Tests
@@ -11,6 +11,11 @@ namespace MamClient2.ConditionPart.Tests
     public sealed class JobTests : IDisposable
     {
         private readonly Shell _shell = new Shell();
+
+        public JobTests()
+        {
+            View.SearchSubfolder = true;
+        }
 
         private LayoutView View => _shell.View;
 
@@ -32,7 +37,6 @@ namespace MamClient2.ConditionPart.Tests
         [Fact]
         public void J02_SearchPublishesTheConditionsThenTheMatchingMaterials()
         {
-            View.checkSubfolder.Checked = true;
             Assert.Equal(new[] { 10, 11, 12 }, _shell.Search());
             Material("Name").Text = "report";
             Assert.Equal(new[] { 10 }, _shell.Search());
@@ -42,7 +46,6 @@ namespace MamClient2.ConditionPart.Tests
         [Fact]
         public void J03_FullTextMatchesAnyWordByChineseOrPinyin()
         {
-            View.checkSubfolder.Checked = true;
             View.mruFullText.Text = "洪水 决赛";
             Assert.Equal(new[] { 10, 12 }, _shell.Search());
             View.comboPinyin.SelectedIndex = 1;
@@ -56,7 +59,6 @@ namespace MamClient2.ConditionPart.Tests
         [Fact]
         public void J04_AttachmentConditionWithAndWithoutName()
         {
-            View.checkSubfolder.Checked = true;
             View.checkAttachment.Checked = true;
             Assert.Equal(new[] { 10, 12 }, _shell.Search());
             View.textAttachment.Text = "script";
@@ -66,7 +68,7 @@ namespace MamClient2.ConditionPart.Tests
         [Fact]
         public void J05_MaterialPanelSearchesByPatternName()
         {
-            View.checkSubfolder.Checked = true;
+            Assert.Equal(new[] { "(All)", "Online", "Nearline", "Offline" }, Shell.Items(View.tabPageMaterial, "State"));
             Assert.Equal(new[] { "(All)", "News", "Sports" }, Shell.Items(View.tabPageMaterial, "PatternId"));
             Shell.Select((ComboBox)Material("PatternId"), "Sports");
             Assert.Equal(new[] { 11, 12 }, _shell.Search());
@@ -75,7 +77,6 @@ namespace MamClient2.ConditionPart.Tests
         [Fact]
         public void J06_OperationTypeFromTheLog()
         {
-            View.checkSubfolder.Checked = true;
             Shell.Select(View.comboOpType, "Import");
             Assert.Equal(new[] { 10, 12 }, _shell.Search());
             Shell.Select(View.comboOpType, "Media audit");
@@ -85,7 +86,6 @@ namespace MamClient2.ConditionPart.Tests
         [Fact]
         public void J07_StateComboOnlyWhereEnabled()
         {
-            View.checkSubfolder.Checked = true;
             Shell.Select(View.comboState, "Offline");
             Assert.Equal(new[] { 11 }, _shell.Search());
             using (Shell plain = new Shell(false))
@@ -98,7 +98,6 @@ namespace MamClient2.ConditionPart.Tests
         [Fact]
         public void J08_PatternTabsJoinTheSearch()
         {
-            View.checkSubfolder.Checked = true;
             Shell.Select(View.comboPattern, "Sports");
             Assert.Equal(3, View.tabControl.TabPages.Count);
             Shell.Field(View.tabControl.TabPages[1], "Content").Text = "flood";
@@ -108,7 +107,6 @@ namespace MamClient2.ConditionPart.Tests
         [Fact]
         public void J09_VSNetItemAndContent()
         {
-            View.checkSubfolder.Checked = true;
             View.checkVSNet.Checked = true;
             View.comboVSNetItem.Text = "Keyword";
             View.textVSNetContent.Text = "foot";
@@ -120,6 +118,7 @@ namespace MamClient2.ConditionPart.Tests
         [Fact]
         public void J10_SelectedFolderSubfoldersAndRecycleBin()
         {
+            View.checkSubfolder.Checked = false;
             Assert.Empty(_shell.Search());
             Fire("FolderSelected", new MamEventArgs<MamFolder>(new MamFolder { Id = 3 }));
             Assert.Equal(new[] { 12 }, _shell.Search());
@@ -189,8 +188,8 @@ namespace MamClient2.ConditionPart.Tests
             Fire("FillBackupJob", new MamEventArgs<MamBackupJob>(written));
             View.btnClear.PerformClick();
 
+            View.checkSubfolder.Checked = false;
             written.FolderId = 2;
-            written.IncludeSubFolder = true;
             Fire("FillBackupJob", new MamEventArgs<MamBackupJob>(written) { IsSetting = true });
             Assert.True(View.checkSubfolder.Checked);
             Assert.Equal("洪水", View.mruFullText.Text);
@@ -200,9 +199,9 @@ namespace MamClient2.ConditionPart.Tests
         public void J15_ReloadAsksThePanelsForTheirListsAgain()
         {
             Material("Name").Text = "report";
-            View.Presenter.PatternLocator = new PatternLocator(new[] { new MamPattern { Id = 3, Name = "Drama" } });
+            View.Presenter.PatternLocator = new StaleLocator();
             Fire("ReloadAllUserAndRoles", EventArgs.Empty);
-            Assert.Equal(new[] { "(All)", "Drama" }, Shell.Items(View.tabPageMaterial, "PatternId"));
+            Assert.Equal(new[] { "(All)", "(Unknown pattern)" }, Shell.Items(View.tabPageMaterial, "PatternId"));
             Assert.Equal("report", Material("Name").Text);
         }
 
@@ -211,6 +210,13 @@ namespace MamClient2.ConditionPart.Tests
         {
             View.Presenter.OnCloseView();
             Assert.Null(View.Parent);
+        }
+
+        private class StaleLocator : IPatternLocator
+        {
+            public IEnumerable<MamPattern> Patterns => new[] { new MamPattern { Id = 3, Name = "Drama" } };
+
+            public MamPattern GetPattern(int id) => null;
         }
     }
 }
