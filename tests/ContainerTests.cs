@@ -34,9 +34,14 @@ namespace MamClient2.ConditionPart.Tests
 
             MRUEdit text = new MRUEdit();
             ComboBoxEdit combo = PinyinCombo(0);
-            ((ISearchConditionContainer)new FullTextConditionContainer(text, combo, new string[0])).BuiltBy(group);
+            ISearchConditionContainer container = new FullTextConditionContainer(text, combo, new string[0]);
+            container.BuiltBy(group);
             Assert.Equal("jue sai", text.Text);
             Assert.Equal(match, combo.SelectedIndex);
+
+            container.BuiltBy(new SearchConditionGroup());
+            Assert.Equal("", text.Text);
+            Assert.Equal(0, combo.SelectedIndex);
         }
 
         [Theory]

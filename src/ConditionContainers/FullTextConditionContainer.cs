@@ -61,6 +61,7 @@ namespace MamClient2.ConditionPart.ConditionContainers
         }
         void ISearchConditionContainer.BuiltBy(SearchConditionGroup group)
         {
+            ((ISearchConditionContainer)this).Clear();
             foreach(EntitySearchConditionList cl in group.SubConditions)
             {
                 if(cl.List.Count == 1)
