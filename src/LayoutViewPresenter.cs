@@ -280,8 +280,7 @@ namespace MamClient2.ConditionPart
 
         public IEntitySearchLayout GetEntityDefaultSearchLayout(string entityName)
         {
-            IEntitySearchLayout ret = ServerProxy.EntityManager.GetDefaultEntitySearchLayout(entityName);
-            return ret;
+            return ServerProxy.EntityManager.GetDefaultEntitySearchLayout(entityName);
         }
         #endregion
 

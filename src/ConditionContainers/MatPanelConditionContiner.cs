@@ -40,8 +40,7 @@ namespace MamClient2.ConditionPart.ConditionContainers
 
         public bool IsConditionValid(out string msg)
         {
-            bool ret = _searchPanel.IsConditionValid(out msg);
-            return ret;
+            return _searchPanel.IsConditionValid(out msg);
         }
 
         public bool IsDefault
