@@ -6,19 +6,19 @@ namespace MamClient2.ConditionPart
 {
     class ComboUtility
     {
-        public static void AddComboItemCondition(EntitySearchCondition atmCond, ComboBoxEdit combo)
+        public static void AddComboItemCondition(EntitySearchCondition entityCond, ComboBoxEdit combo)
         {
             Mam.EntityTransfer.Search.ConditionList list = (combo.SelectedItem as ISearchComboItem).ConditionList;
             if (list != null)
             {
-                atmCond.Add(list);
+                entityCond.Add(list);
             }
         }
 
-        public static Mam.EntityTransfer.Search.ConditionList PickComboItemFromCondition(EntitySearchCondition atmCond, ComboBoxEdit combo)
+        public static Mam.EntityTransfer.Search.ConditionList PickComboItemFromCondition(EntitySearchCondition entityCond, ComboBoxEdit combo)
         {
             
-            foreach (Mam.EntityTransfer.Search.ConditionList cond in atmCond.Items)
+            foreach (Mam.EntityTransfer.Search.ConditionList cond in entityCond.Items)
             {
                 foreach (ISearchComboItem item in combo.Properties.Items)
                 {
