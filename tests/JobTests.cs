@@ -26,7 +26,7 @@ namespace MamClient2.ConditionPart.Tests
         public void Dispose() => _shell.Dispose();
 
         [Fact]
-        public void J01_LoadShowsTheViewJoinedToItsPresenterAndCommands()
+        public void LoadShowsTheViewJoinedToItsPresenterAndCommands()
         {
             Assert.Same(View, View.Presenter.View);
             Assert.False(View.btnSave.Enabled);
@@ -35,7 +35,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J02_SearchPublishesTheConditionsThenTheMatchingMaterials()
+        public void SearchPublishesTheConditionsThenTheMatchingMaterials()
         {
             Assert.Equal(new[] { 10, 11, 12 }, _shell.Search());
             Material("Name").Text = "report";
@@ -44,7 +44,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J03_FullTextMatchesAnyWordByChineseOrPinyin()
+        public void FullTextMatchesAnyWordByChineseOrPinyin()
         {
             View.mruFullText.Text = "洪水 决赛";
             Assert.Equal(new[] { 10, 12 }, _shell.Search());
@@ -57,7 +57,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J04_AttachmentConditionWithAndWithoutName()
+        public void AttachmentConditionWithAndWithoutName()
         {
             View.checkAttachment.Checked = true;
             Assert.Equal(new[] { 10, 12 }, _shell.Search());
@@ -66,7 +66,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J05_MaterialPanelSearchesByPatternName()
+        public void MaterialPanelSearchesByPatternName()
         {
             Assert.Equal(new[] { "(All)", "Online", "Nearline", "Offline" }, Shell.Items(View.tabPageMaterial, "State"));
             Assert.Equal(new[] { "(All)", "News", "Sports" }, Shell.Items(View.tabPageMaterial, "PatternId"));
@@ -75,7 +75,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J06_OperationTypeFromTheLog()
+        public void OperationTypeFromTheLog()
         {
             Shell.Select(View.comboOpType, "Import");
             Assert.Equal(new[] { 10, 12 }, _shell.Search());
@@ -84,7 +84,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J07_StateComboOnlyWhereEnabled()
+        public void StateComboOnlyWhereEnabled()
         {
             Shell.Select(View.comboState, "Offline");
             Assert.Equal(new[] { 11 }, _shell.Search());
@@ -96,7 +96,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J08_PatternTabsJoinTheSearch()
+        public void PatternTabsJoinTheSearch()
         {
             Shell.Select(View.comboPattern, "Sports");
             Assert.Equal(3, View.tabControl.TabPages.Count);
@@ -105,7 +105,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J09_VSNetItemAndContent()
+        public void VSNetItemAndContent()
         {
             View.checkVSNet.Checked = true;
             View.comboVSNetItem.Text = "Keyword";
@@ -116,7 +116,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J10_SelectedFolderSubfoldersAndRecycleBin()
+        public void SelectedFolderSubfoldersAndRecycleBin()
         {
             View.checkSubfolder.Checked = false;
             Assert.Empty(_shell.Search());
@@ -128,7 +128,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J11_InvalidConditionShowsAnErrorAndStopsSearchSaveAndBackup()
+        public void InvalidConditionShowsAnErrorAndStopsSearchSaveAndBackup()
         {
             Material("AttachmentCount").Text = "many";
             View.comboSettingName.Text = "broken";
@@ -144,7 +144,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J12_PresetsSaveRestoreAndDelete()
+        public void PresetsSaveRestoreAndDelete()
         {
             View.comboSettingName.Text = "floods";
             Assert.True(View.btnSave.Enabled);
@@ -165,7 +165,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J13_ClearResetsEveryCondition()
+        public void ClearResetsEveryCondition()
         {
             View.mruFullText.Text = "洪水";
             View.checkAttachment.Checked = true;
@@ -181,7 +181,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J14_BackupJobLoadsIntoTheViewAndIsWrittenFromIt()
+        public void BackupJobLoadsIntoTheViewAndIsWrittenFromIt()
         {
             View.mruFullText.Text = "洪水";
             MamBackupJob written = new MamBackupJob();
@@ -196,7 +196,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J15_ReloadAsksThePanelsForTheirListsAgain()
+        public void ReloadAsksThePanelsForTheirListsAgain()
         {
             Material("Name").Text = "report";
             View.Presenter.PatternLocator = new StaleLocator();
@@ -206,7 +206,7 @@ namespace MamClient2.ConditionPart.Tests
         }
 
         [Fact]
-        public void J16_CloseViewTakesItOutOfItsWorkspace()
+        public void CloseViewTakesItOutOfItsWorkspace()
         {
             View.Presenter.OnCloseView();
             Assert.Null(View.Parent);
